@@ -17,6 +17,9 @@ public class BackButtonScript : MonoBehaviour {
 	}
 	
 	private void OnBackButtonClick () {
-		
+		if (StaticVariables.mCurrentScene == e_SCENE_STATE.CarSelection)
+			GameObject.Find ("UIInput").SendMessage ("InputRecieved", "CarBack");
+		else if (StaticVariables.mCurrentScene == e_SCENE_STATE.LevelSelection)
+			GameObject.Find ("UIInput").SendMessage ("InputRecieved", "LevelBack");
 	}
 }
