@@ -66,7 +66,9 @@ public class GameTests
 		Assert.Contains("PlayArea: active False", Play.Do("show PlayArea"));
 		Assert.Equal(1025, PlayerPrefs.GetInt(StaticVariables.sv_iprefMoneyEarned));
 		Assert.Equal("110000000000000", PlayerPrefs.GetString(StaticVariables.sv_LevelSelectionArray));
-		Assert.Contains("Sound: mclip_levelWin", Play.Do("wait 2.1"));
+		string sounds = Play.Do("wait 2.1");
+		Assert.Contains("Sound stopped: mclip_ambience", sounds);
+		Assert.Contains("Sound: mclip_levelWin", sounds);
 		string shown = Play.Do("wait 4", "show");
 		Assert.Contains("mtext_cashEarned: 925", shown);
 		Assert.Contains("mtext_playerMoney: 1025", shown);

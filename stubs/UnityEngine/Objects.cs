@@ -207,14 +207,13 @@ namespace UnityEngine
 		public string text { get; set; }
 	}
 
-	/// <summary>Playing a clip prints a line.</summary>
+	/// <summary>Playing and stopping a clip print a line.</summary>
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip { get; set; }
 		public bool loop { get; set; }
-		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; Console.WriteLine("Sound: " + clip.name + (loop ? " (loop)" : "")); }
+		public void Play() { Console.WriteLine("Sound: " + clip.name + (loop ? " (loop)" : "")); }
 		public void PlayOneShot(AudioClip clip) { Console.WriteLine("Sound: " + clip.name); }
-		public void Stop() { isPlaying = false; }
+		public void Stop() { Console.WriteLine("Sound stopped: " + (clip ? clip.name : "nothing")); }
 	}
 }

@@ -7,7 +7,6 @@ namespace UnityEngine.UI
 		public bool raycastTarget { get; set; } = true;
 		float _fillAmount = 1;
 		public float fillAmount { get { return _fillAmount; } set { _fillAmount = System.Math.Clamp(value, 0, 1); } }
-		public Sprite sprite { get; set; }
 		public RectTransform rectTransform { get { return (RectTransform)transform; } }
 
 		/// <summary>Sets the alpha at once: nothing is drawn here to fade.</summary>
