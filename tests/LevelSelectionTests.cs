@@ -60,11 +60,14 @@ public class LevelSelectionTests
 	public void LevelStoreComesInAndGoesOut()
 	{
 		Play.ToLevelSelection();
-		Play.Press("LevelStore");
-		Assert.Contains("LevelStore: active True, position (0, 0, 0)", Play.Do("wait 2", "show LevelStore"));
+		string storeIn = Play.Press("LevelStore") + Play.Do("wait 2", "show LevelStore", "show StoreAlpha");
+		Assert.Contains("LevelStore: active True, position (0, 0, 0)", storeIn);
+		Assert.Contains("colour RGBA(0, 0, 0, 1)", storeIn);
 		Assert.Contains("scale (0, 0, 0)", Play.Do("show Levels"));
-		Play.Press("CloseStoreLevel");
-		Assert.Contains("position (0, 1000, 0)", Play.Do("wait 2", "show LevelStore"));
+		string storeOut = Play.Press("CloseStoreLevel") + Play.Do("wait 2", "show LevelStore", "show StoreAlpha");
+		Assert.Contains("position (0, 1000, 0)", storeOut);
+		Assert.Contains("colour RGBA(0, 0, 0, 0)", storeOut);
+		Assert.DoesNotContain("ERROR", storeIn + storeOut);
 		Assert.Contains("scale (1, 1, 1)", Play.Do("show Levels"));
 	}
 
