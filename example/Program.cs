@@ -191,6 +191,9 @@ public static class Program
 		ui.mImg_storeAlpha = Add<Image>("StoreAlpha", ui);
 		ui.mImg_storeAlpha.color = new Color(0, 0, 0, 0);
 		ui.script_select = Button("SelectButton", ui, 0, -300);
+		ui.script_UnlockCars = Button("Btn_UnlockAllCars", ui, 0, 1000);
+		ui.mv_UnlockCarsPosi = new Vector2(300, 300);
+		ui.script_unlockAnim = ui.script_UnlockCars.gameObject.AddComponent<BuyUnlockAnimation>();
 		CameraHandler cars = Add<CameraHandler>("CameraHandler");
 		cars.BusGroup = Make("BusGroup");
 		cars.mt_vehicleArray = Enumerable.Range(1, 10).Select(k => Add<CarDisplayHandler>("Car" + k, cars.BusGroup.transform).transform).ToArray();

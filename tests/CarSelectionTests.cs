@@ -97,6 +97,18 @@ public class CarSelectionTests
 		Assert.Equal(all, log.Contains("Achievement achievement_all_cars reported: 100"));
 	}
 
+	[Theory]
+	[InlineData("1111111111", false)]
+	[InlineData("1111111110", true)]
+	public void UnlockAllCarsButtonHidesOnceEveryCarIsOwned(string cars, bool stays)
+	{
+		Play.Launch(Play.Saved(cars: cars));
+		Play.Do("wait 1");
+		Play.Press("Play");
+		Assert.Contains("Btn_UnlockAllCars: active True", Play.Do("wait 2.2", "show Btn_UnlockAllCars"));
+		Assert.Contains("Btn_UnlockAllCars: active " + stays, Play.Do("wait 1.3", "show Btn_UnlockAllCars"));
+	}
+
 	[Fact]
 	public void SelectingAnOwnedCarOpensLevelSelection()
 	{
