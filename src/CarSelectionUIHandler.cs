@@ -196,9 +196,9 @@ public class CarSelectionUIHandler : MonoBehaviour {
 											   "easeType", iTween.EaseType.linear));
 	}
 	
-	void CostShow(int _value)
+	void CostShow(float _value)
 	{
-		mtext_carCost.text = _value.ToString();
+		mtext_carCost.text = ((int)_value).ToString();
 	}
 	
 	public bool CarUnlockCheck(int _index)

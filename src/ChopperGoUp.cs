@@ -13,9 +13,9 @@ public class ChopperGoUp : MonoBehaviour {
 	void OnTriggerEnter (Collider other) {
 		if(other.gameObject.tag == "Player")
 		 {
-			// Moves to world height moveY over moveTime seconds. Each new Player entry starts the
-			// tween again.
-			iTween.MoveTo (plane , iTween.Hash ("y" , moveY , "time" , moveTime , "easetype" , iTween.EaseType.linear));
+			// After delay seconds, moves to world height moveY over moveTime seconds. Each new
+			// Player entry starts the tween again.
+			iTween.MoveTo (plane , iTween.Hash ("y" , moveY , "time" , moveTime , "delay" , delay , "easetype" , iTween.EaseType.linear));
 
 		 }
 		

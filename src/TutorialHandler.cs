@@ -38,11 +38,11 @@ public class TutorialHandler : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// A missing key is stored as 1 first, so the tutorial runs only when the pref already
-		// holds a value other than 1.
+		// A missing key is stored as 0 (not yet seen), so the tutorial runs unless the pref
+		// holds 1.
 		if(!PlayerPrefs.HasKey(StaticVariables.sv_ipreftutorial))
 		{
-			PlayerPrefs.SetInt(StaticVariables.sv_ipreftutorial, 1);
+			PlayerPrefs.SetInt(StaticVariables.sv_ipreftutorial, 0);
 		}
 		if(PlayerPrefs.GetInt(StaticVariables.sv_ipreftutorial) != 1)
 		{

@@ -205,9 +205,9 @@ public class UIHandler : MonoBehaviour {
 			, "onupdate", "ShowCashText", "easeType", iTween.EaseType.linear));
 	}
 
-	void ShowCashText(int _value)
+	void ShowCashText(float _value)
 	{
-		mtext_cashEarned.text = _value.ToString();
+		mtext_cashEarned.text = ((int)_value).ToString();
 		mtext_playerMoney.text = PlayerPrefs.GetInt(StaticVariables.sv_iprefMoneyEarned).ToString();
 	}
 

@@ -165,7 +165,7 @@ public class GameTests
 	{
 		Play.ToGame(Play.Saved());
 		Play.Do("touch Chopper Car1");
-		Assert.Contains("Plane: active True, position (-20, 20, 100)", Play.Do("wait 10.1", "show Plane"));
+		Assert.Contains("Plane: active True, position (-20, 20, 100)", Play.Do("wait 20.1", "show Plane"));
 		Assert.Contains("animator off", Play.Do("show Obstacle"));
 		Assert.Contains("animator on", Play.Do("touch ObstacleTrigger Car1", "show Obstacle"));
 		Assert.Contains("texture HoverTexture", Play.Do("send Billboard OnMouseOver", "show Billboard"));

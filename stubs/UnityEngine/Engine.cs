@@ -226,8 +226,9 @@ namespace UnityEngine
 				routines.Remove(r);
 		}
 
-		/// <summary>SendMessage: calls the method on every script of an active object that has it,
-		/// with the value converted to the parameter's type.</summary>
+		/// <summary>SendMessage: calls the method on every script of an active object that has it.
+		/// A typed value (a string) is converted to the parameter's type; any other value of
+		/// another type fails, as in Unity.</summary>
 		public static void Send(GameObject go, string name, object value, bool requireReceiver = true)
 		{
 			if (go.destroyed || !go.activeInHierarchy)
@@ -265,6 +266,8 @@ namespace UnityEngine
 				GameObject go = value as GameObject ?? (value as Component)?.gameObject;
 				return go?.components.FirstOrDefault(type.IsInstanceOfType);
 			}
+			if (!(value is string))
+				throw new ArgumentException("failed to call a method taking " + type.Name + " with a " + value.GetType().Name);
 			return System.Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
 		}
 

@@ -98,6 +98,7 @@ namespace UnityEngine
 	{
 		public void Invoke(string methodName, float time) { Engine.timers.Add(new Engine.Timer { owner = this, method = methodName, at = Time.time + time }); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.timers.Add(new Engine.Timer { owner = this, method = methodName, at = Time.time + time, rate = repeatRate }); }
+		public bool IsInvoking(string methodName) { return Engine.timers.Any(t => t.owner == this && t.method == methodName); }
 		public void StartCoroutine(IEnumerator routine) { Engine.StartCoroutine(this, routine); }
 		public static void print(object message) { Debug.Log(message); }
 	}
