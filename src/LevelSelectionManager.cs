@@ -54,7 +54,7 @@ public class LevelSelectionManager : MonoBehaviour
     public GameObject BottomStip;
     public GameObject[] LockImgs;
     public Text[] PriceTexts;
-    private string Temporary;
+    private string LevelSelectionArray;
     private int CurrentLevel;
 
 
@@ -102,11 +102,11 @@ public class LevelSelectionManager : MonoBehaviour
     }
     public void ValidationOfUnlock()
     {
-        Temporary = PlayerPrefs.GetString(StaticVariables.sv_LevelSelectionArray);
+        LevelSelectionArray = PlayerPrefs.GetString(StaticVariables.sv_LevelSelectionArray);
         for (int i = 1; i <= 15; i++)
         {
             CurrentLevel = i;
-            char _current = Temporary[CurrentLevel - 1];
+            char _current = LevelSelectionArray[CurrentLevel - 1];
             if (_current == '1')
             {
                 LockImgs[i - 1].SetActive(false);
