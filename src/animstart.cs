@@ -3,20 +3,20 @@ using UnityEngine.SceneManagement;
 
 public class animstart : MonoBehaviour
 {
-    private GameObject obstscletoanimate;
+    private GameObject obstacleToAnimate;
 
     // Use this for initialization
     void Start()
     {
-        obstscletoanimate = transform.parent.gameObject;
-        obstscletoanimate.GetComponent<Animator>().enabled = false;
+        obstacleToAnimate = transform.parent.gameObject;
+        obstacleToAnimate.GetComponent<Animator>().enabled = false;
     }
 
     private void OnTriggerEnter(Collider col)
     {
         if (col.gameObject.tag == "Player")
         {
-            obstscletoanimate.GetComponent<Animator>().enabled = true;
+            obstacleToAnimate.GetComponent<Animator>().enabled = true;
         }
     }
 }
